@@ -373,7 +373,7 @@ namespace Scopa
 		public void completaMatch()
 		{
 		    mostraMazzo();
-		    ges.mescolaMazzo(ref mazzo);
+		    DeckShuffler.mescolaMazzo(ref mazzo);
 
 		    partita++;
             matchNrLbl.Text = partita.ToString();
