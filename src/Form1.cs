@@ -598,6 +598,7 @@ namespace Scopa
 
 		private void GiocaPC()
 		{
+		    if (ncarte > 34) ulsei++;
 		    Console.WriteLine("Ora gioca il pc");
             LoadAndPlayClip("Tocca al PC");
 		    gioca_PC();
