@@ -18,6 +18,8 @@ namespace Scopa
 
         private void OKBtn_Click(object sender, EventArgs e)
         {
+            // Ends the modal loop as messageForm does; under Mono, Dispose alone leaves the owner disabled.
+            this.DialogResult = DialogResult.OK;
             this.Dispose();
         }
     }

@@ -1,9 +1,11 @@
 // Stand-in for the Windows speech engine (System.Speech.Synthesis), which Mono does not have.
-// It has one installed voice, of the process's current culture, and it "says" a text by
-// writing it as one line, marked with "[voce] ", to the standard output. See README.
+// It has one installed voice, of the process's current culture. It "says" a text by writing it
+// as one line, marked with "[voce] ", to the standard output, and it is Speaking for as long as a
+// voice would take to say it: MillisecondsPerCharacter for each character. See README.
 using System.Collections.Generic;
 using System.Collections.ObjectModel;
 using System.Globalization;
+using System.Threading;
 
 namespace System.Speech.Synthesis
 {
@@ -39,8 +41,15 @@ namespace System.Speech.Synthesis
     public class SpeechSynthesizer
     {
         private const string Marker = "[voce] ";
+        private const int MillisecondsPerCharacter = 10;
 
-        public SynthesizerState State { get; private set; }
+        // When what has been given to say will have been said.
+        private DateTime speakingUntil = DateTime.MinValue;
+
+        public SynthesizerState State
+        {
+            get { return DateTime.UtcNow < speakingUntil ? SynthesizerState.Speaking : SynthesizerState.Ready; }
+        }
 
         public ReadOnlyCollection<InstalledVoice> GetInstalledVoices()
         {
@@ -64,21 +73,26 @@ namespace System.Speech.Synthesis
 
         public void Speak(string textToSpeak)
         {
-            if (string.IsNullOrEmpty(textToSpeak)) return;
-            State = SynthesizerState.Speaking;
-            Console.Out.WriteLine(Marker + textToSpeak);
-            Console.Out.Flush();
-            State = SynthesizerState.Ready;
+            SpeakAsync(textToSpeak);
+            while (State == SynthesizerState.Speaking)
+            {
+                Thread.Sleep(1);
+            }
         }
 
-        // Each text is said in full before the call returns, so nothing is ever left queued.
+        // The text is said after what is still being said.
         public void SpeakAsync(string textToSpeak)
         {
-            Speak(textToSpeak);
+            if (string.IsNullOrEmpty(textToSpeak)) return;
+            Console.Out.WriteLine(Marker + textToSpeak);
+            Console.Out.Flush();
+            DateTime start = State == SynthesizerState.Speaking ? speakingUntil : DateTime.UtcNow;
+            speakingUntil = start.AddMilliseconds(textToSpeak.Length * MillisecondsPerCharacter);
         }
 
         public void SpeakAsyncCancelAll()
         {
+            speakingUntil = DateTime.MinValue;
         }
     }
 }
