@@ -2258,6 +2258,16 @@ namespace Scopa
 
         }
 
+        /// <summary>
+        /// Under Mono, the keys that Application.DoEvents reads skip ProcessCmdKey; KeyPreview brings
+        /// them here, so that Control, Ctrl+N and Ctrl+Q act and the rest are swallowed while busy.
+        /// </summary>
+        protected override void OnKeyDown(KeyEventArgs e)
+        {
+            Message msg = new Message();
+            e.Handled = ProcessCmdKey(ref msg, e.KeyData);
+        }
+
         private void nuovoGiocoToolStripMenuItem_Click(object sender, EventArgs e)
         {
             newGame();

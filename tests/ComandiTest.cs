@@ -1,6 +1,3 @@
-using System;
-using System.Collections.Generic;
-using System.Threading;
 using System.Windows.Forms;
 using Xunit;
 
@@ -13,30 +10,6 @@ namespace Scopa.Tests
     public class ComandiTest
     {
         private const Keys Ctrl = Keys.Control;
-
-        [Fact]
-        public void ControlAloneCutsTheIntroShort()
-        {
-            using (var g = new Gioco(start: false, intro: true))
-            {
-                var detto = new List<string>();
-                g.Detto = t =>
-                {
-                    detto.Add(t);
-                    // Pressed while the first line is being said.
-                    if (detto.Count == 1) new Thread(() =>
-                    {
-                        Thread.Sleep(100);
-                        g.Form.BeginInvoke((Action)(() => g.Key(Keys.ControlKey | Ctrl)));
-                    }).Start();
-                };
-
-                g.Call("startTimer_Tick", null, EventArgs.Empty);
-
-                Assert.Equal(new[] { "Gioco della scopa con giocatore singolo contro PC", "partita numero 1" }, detto.GetRange(0, 2));
-                Assert.Equal("WAITFORPLAYER1", g.State);
-            }
-        }
 
         [Fact]
         public void WithoutAnItalianVoiceTheGameGoesOnSilentAfterTheIntroDialog()

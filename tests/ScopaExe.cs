@@ -46,12 +46,12 @@ namespace Scopa.Tests
             get { lock (righe) return righe.ToList(); }
         }
 
-        /// <summary>Waits for the line on the standard output and a second more, till input is let in.</summary>
-        public void Attendi(string riga)
+        /// <summary>Waits for the line on the standard output, then the pause (till input is let in).</summary>
+        public void Attendi(string riga, int pausa = 1000)
         {
             for (int i = 0; i < 600 && !Righe.Contains(riga); i++) Thread.Sleep(100);
             Assert.Contains(riga, Righe);
-            Thread.Sleep(1000);
+            Thread.Sleep(pausa);
             finestra = finestra ?? Finestre()[0];
         }
 

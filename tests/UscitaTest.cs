@@ -5,7 +5,8 @@ namespace Scopa.Tests
     /// <summary>
     /// Quitting by Ctrl+Q, by Azioni → Esci and by closing the window, each in the built Scopa.exe:
     /// the settings go to scopaConfig.ini and the next start reads them back. The version is here
-    /// too, since it is read from the program's own entry assembly.
+    /// too, since it is read from the program's own entry assembly, and Control on the intro, since
+    /// only real keys take the path that Mono gives them while the game is speaking.
     /// </summary>
     public class UscitaTest
     {
@@ -56,12 +57,14 @@ namespace Scopa.Tests
         }
 
         [Fact]
-        public void ClosingTheWindowQuitsToo()
+        public void ControlCutsTheIntroShortAndClosingTheWindowQuits()
         {
             using (var scopa = new ScopaExe(null))
             {
+                scopa.Attendi("[voce] Gioco della scopa con giocatore singolo contro PC", 0);
+                scopa.Tasti("ctrl");
                 scopa.Attendi("[voce] Tocca a te");
-                Assert.Contains("[voce] Control ACCA per help", scopa.Righe);
+                Assert.DoesNotContain("[voce] Control ACCA per help", scopa.Righe);
 
                 scopa.Chiudi();
 
