@@ -23,7 +23,7 @@ namespace Scopa.Tests
         private readonly string[] altre;
         private string finestra;
 
-        public ScopaExe(string ini, string lang = "it_IT.UTF-8")
+        public ScopaExe(string ini)
         {
             if (ini == null) File.Delete(Ini); else File.WriteAllText(Ini, ini);
             // The windows of this process's own forms bear the same title.
@@ -35,7 +35,7 @@ namespace Scopa.Tests
                 WorkingDirectory = Cartella
             };
             info.EnvironmentVariables["MONO_IOMAP"] = "all";
-            info.EnvironmentVariables["LANG"] = lang;
+            info.EnvironmentVariables["LANG"] = "it_IT.UTF-8";
             processo = Process.Start(info);
             processo.OutputDataReceived += (s, e) => { lock (righe) if (e.Data != null) righe.Add(e.Data); };
             processo.BeginOutputReadLine();
@@ -98,7 +98,7 @@ namespace Scopa.Tests
         public int Fine()
         {
             Assert.True(processo.WaitForExit(30000));
-            processo.WaitForExit();
+            processo.WaitForExit(); // without a timeout, it also waits for the last lines read
             return processo.ExitCode;
         }
 
