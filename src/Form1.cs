@@ -2249,7 +2249,7 @@ namespace Scopa
 
             }
 
-            if (keyData==Keys.Right)
+            if (keyData==Keys.Right && state == State.WAITFORPLAYER2)
             {
                 showNextOption();
             }

@@ -91,6 +91,10 @@ namespace Scopa.Tests
                 g.Set("manoGio", Gioco.Carte(25, 35, 19));
                 g.Set("manoPC", ManoPCSenzaPrese);
                 g.Said();
+                // With no choice pending, the right arrow does nothing.
+                g.Key(Keys.Right);
+                Assert.Empty(g.Said());
+                Assert.Equal("WAITFORPLAYER1", g.State);
 
                 g.Key(Keys.D1);
 
