@@ -152,6 +152,10 @@ namespace Scopa
 
 
         private bool userInputAllowed = false;
+        // Set while a move is being played (mainLoop, confermaPresa). A new game asked for
+        // meanwhile waits in nuovoGiocoChiesto until mainLoop has finished the current step.
+        private bool giocoInCorso = false;
+        private bool nuovoGiocoChiesto = false;
 
 		public Form1()
 		{
@@ -209,8 +213,15 @@ namespace Scopa
         /// </summary>
         private void mainLoop()
 		{
-		    while (input!=Input.WAIT)
+		    giocoInCorso = true;
+		    while (input!=Input.WAIT || nuovoGiocoChiesto)
 		    {
+		        if (nuovoGiocoChiesto)
+		        {
+		            nuovoGiocoChiesto = false;
+		            state = State.START;
+		            input = Input.GO;
+		        }
 		        // The entry at the state's index must also carry the current input. Otherwise the
 		        // (state, input) pair is invalid and the process ends.
 		        if (fsm[(int)state].matches(state, input))
@@ -223,6 +234,7 @@ namespace Scopa
 		            Environment.Exit(0);
 		        }
 		    }
+		    giocoInCorso = false;
 
 		}
 
@@ -288,7 +300,9 @@ namespace Scopa
 		    puntiGio=0;
 		    puntiPC=0;
             avviaGrafica();
-		    allowUserInput(true);
+		    // The keys are let in now. The hand's picture boxes, which may still hold unplayed
+		    // cards of the game left, stay disabled until GioInput1.
+		    userInputAllowed = true;
 
 		    state= State.COMPLETAMATCH;
 		    input = Input.GIOCA;
@@ -552,6 +566,7 @@ namespace Scopa
         /// </summary>
         private void confermaPresa()
         {
+            giocoInCorso = true;
             userInputAllowed = false;
             nextBtn.Visible = okBtn.Visible = false;
             nascondiPresa();
@@ -2082,7 +2097,7 @@ namespace Scopa
 
         /// <summary>
         /// Cancels any speech in progress, drops queued keys, and restarts the state machine from
-        /// START.
+        /// START. While a move is being played, mainLoop restarts it once the current step is done.
         /// </summary>
         private void newGame()
         {
@@ -2101,6 +2116,11 @@ namespace Scopa
             System.Windows.Forms.SendKeys.Flush();
 
 			LoadAndPlayClip("Nuovo gioco");
+            if (giocoInCorso)
+            {
+                nuovoGiocoChiesto = true;
+                return;
+            }
             state = State.START;
             input = Input.GO;
 
@@ -2221,7 +2241,7 @@ namespace Scopa
 
                 keyindex -= (int)(Keys.D1);
                 // The same digit has two meanings. While waiting for a card it picks a hand slot.
-                // Otherwise it picks a capture option by its spoken number.
+                // While a capture choice is pending it picks an option by its spoken number.
                 if (state == State.WAITFORPLAYER1)
                 {
                     // A slot whose card was already played is ignored, so the same card cannot be
@@ -2233,7 +2253,7 @@ namespace Scopa
                     indiceGio = keyindex;
                     setNextStatus();
                 }
-                else
+                else if (state == State.WAITFORPLAYER2)
                 {
                     // Digits beyond the number of offered options are ignored. With 2 options, key
                     // 3 (index 2) does nothing.
@@ -2407,6 +2427,8 @@ namespace Scopa
             audio = new SoundPlayer(ss);
             audio.Play();
             System.Threading.Thread.Sleep(duration);
+            audio.Dispose();
+            ss.Dispose();
         }
         void LoadAndPlayClip(string resource)
         {
@@ -2508,8 +2530,12 @@ namespace Scopa
             }
             isStoppable = false;
             stopPlaying = false;
+		    // While a capture choice is pending the hand stays disabled, as GioInput2 left it.
 		    if (canbeStopped)
-			    allowUserInput(true);
+		    {
+			    allowUserInput(state != State.WAITFORPLAYER2);
+			    userInputAllowed = true;
+		    }
         }
 
 

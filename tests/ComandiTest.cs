@@ -129,12 +129,16 @@ namespace Scopa.Tests
                 g.Key(Keys.G | Ctrl);
                 Assert.Empty(g.Said());
                 Assert.Equal("WAITFORPLAYER1", g.State);
+                // The hand left unplayed can't be clicked while the new one is dealt.
+                bool cliccabile = false;
+                g.Detto = t => { if (t == "partita numero 1") cliccabile = g.Get<PictureBox>("gioPb02").Enabled; };
 
                 g.Key(Keys.N | Ctrl);
 
                 Assert.Equal(new[] { "Nuovo gioco", "partita numero 1" }, g.Said().GetRange(0, 2));
                 Assert.Equal(0, g.Get<int>("puntiGio"));
                 Assert.Equal("0", g.Get<Label>("puntiGioLbl").Text);
+                Assert.False(cliccabile);
                 Assert.Equal("WAITFORPLAYER1", g.State);
 
                 g.Set("puntiPC", 7);
@@ -144,6 +148,17 @@ namespace Scopa.Tests
                 Assert.Equal(new[] { "Nuovo gioco", "partita numero 1" }, g.Said().GetRange(0, 2));
                 Assert.Equal(0, g.Get<int>("puntiPC"));
                 Assert.Equal(1, g.Get<int>("partita"));
+
+                // Asked for during the PC's turn (the key read while it speaks), the new game waits
+                // for that step: the PC has played no card of it when the player's turn comes.
+                g.Tavolo(2);
+                g.Set("manoGio", Gioco.Carte(15, 18, 19));
+                g.Detto = t => { if (t == "Tocca al PC") g.Form.BeginInvoke((MethodInvoker)(() => g.Key(Keys.N | Ctrl))); };
+                g.Key(Keys.D1);
+
+                Assert.DoesNotContain(g.Get<CartaScopa[]>("manoPC"), c => c.getManoG());
+                Assert.Equal(4, g.SulTavolo().Length);
+                Assert.Equal("WAITFORPLAYER1", g.State);
             }
         }
     }

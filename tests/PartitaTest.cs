@@ -107,6 +107,9 @@ namespace Scopa.Tests
                 Assert.Equal(Color.Red, g.Get<PictureBox>("tablePb02").BackColor);
                 g.Key(Keys.D3);
                 Assert.Equal("WAITFORPLAYER2", g.State);
+                // Reading the hand meanwhile leaves its cards unclickable.
+                g.Key(Keys.G | Keys.Control);
+                Assert.False(g.Get<PictureBox>("gioPb02").Enabled);
 
                 g.Key(Keys.D1);
 
@@ -122,6 +125,13 @@ namespace Scopa.Tests
 
                 Assert.Equal(new[] { 13, 2, 35 }, g.Get<CartaScopa[]>("mazzettoGio").Skip(3).Take(3).Select(c => c.getValore()));
                 Assert.False(g.Get<Button>("okBtn").Visible);
+
+                // Once chosen, a digit pressed while a new game's hand is read takes no option.
+                g.Detto = t => { if (t == "Le tue carte") g.Form.BeginInvoke((MethodInvoker)(() => g.Key(Keys.D1))); };
+                g.Said();
+                g.Key(Keys.N | Keys.Control);
+                Assert.DoesNotContain("Tu prendi", g.Said());
+                Assert.Equal(0, g.Get<int>("indicemzGio"));
             }
         }
 
