@@ -319,7 +319,7 @@ namespace Scopa
 		    carteInMano=0;
 		    Console.WriteLine("Distribuisco tre carte a giocatore e pc");
 		    //distribuisco le carte
-		    if (diritto==1)//primo giocatore è il giocatore
+		    if (diritto==gio)//primo giocatore è il giocatore
 		        {
 		            for (int i=0;i<3;i++)
 		                {
@@ -365,7 +365,7 @@ namespace Scopa
             Application.DoEvents();
             SayYourCards(false);
             // The side with diritto also leads each deal.
-            if (diritto==1)//primo di mano il giocatore
+            if (diritto==gio)//primo di mano il giocatore
 		    {
 		        state= State.GIOINPUT1;
 		        input= Input.SCEGLICARTA;
@@ -399,11 +399,11 @@ namespace Scopa
             // ad ogni mano a chi tocca?
             if (partita % 2 == 0)
 		    {
-		        diritto=2;		// tocca al pc
+		        diritto=pc;		// tocca al pc
 		    }
 		    else
 		    {
-		        diritto=1;		// tocca al giocatore
+		        diritto=gio;		// tocca al giocatore
 		    }
 
 		    ulsei=0;
@@ -590,21 +590,21 @@ namespace Scopa
 		        Console.WriteLine("Il giocatore ha fatto scopa");
 		    }
 
-		    if ((carteInMano == 3) && (diritto == 2) && (ncarte < MAXMAZZO))
+		    if ((carteInMano == 3) && (diritto == pc) && (ncarte < MAXMAZZO))
 		    {
 		        state=State.DISTRIBUISCI;
 		        input=Input.GIOCA;
 		    }
 
 
-		    if (ncarte == MAXMAZZO && diritto==2)
+		    if (ncarte == MAXMAZZO && diritto==pc)
 		    {
 		        state=State.CONTEGGIO;
 		        input=Input.CONTA;
 		    }
 
 
-		    if ((carteInMano <= 3 && diritto == 1) || (carteInMano < 3 && diritto == 2))
+		    if ((carteInMano <= 3 && diritto == gio) || (carteInMano < 3 && diritto == pc))
 		    {
 			    state=State.GIOCAPC;
 			    input=Input.GIOCA;
@@ -808,11 +808,11 @@ namespace Scopa
 		                }
                 }
 		    finalResult += "Settebello fatto da ";
-		    finalResult = finalResult + (chisettebello == 1 ? "giocatore" : "PC") + "\n";
+		    finalResult = finalResult + (chisettebello == gio ? "giocatore" : "PC") + "\n";
 
-            // Any value other than 1 is credited to the PC, so exactly one side always gets the
+            // Any value other than gio is credited to the PC, so exactly one side always gets the
             // settebello point.
-            if (chisettebello==1)
+            if (chisettebello==gio)
 		        {
 		            Console.WriteLine("settebello fatto dal giocatore");
 		            LoadAndPlayClip("settebello fatto dal giocatore");
@@ -877,7 +877,7 @@ namespace Scopa
 
 
         /// <summary>
-        /// Computes the primiera score of a pile. chi is 1 for the player's pile and anything else
+        /// Computes the primiera score of a pile. chi is gio for the player's pile and anything else
         /// for the PC's. Each punto maps to a fixed weight: 7 is 21, 6 is 18, 1 is 16, 5 is 15, 4
         /// is 14, 3 is 13, 2 is 12, and 8, 9 and 10 are 10.
         /// </summary>
@@ -894,7 +894,7 @@ namespace Scopa
 		    int[] i = new int[10];
 		    int[] j = new int[10];
 		    int[] k = new int[10];
-		    if (chi==1)
+		    if (chi==gio)
 		        {
 		            for (int e=0;e<MAXMAZZO;e++)
 		                {
@@ -1099,7 +1099,7 @@ namespace Scopa
 		    Array.Sort(i, (int a, int b) => b.CompareTo(a));
 		    Array.Sort(j, (int a, int b) => b.CompareTo(a));
 		    Array.Sort(k, (int a, int b) => b.CompareTo(a));
-		    if (chi==1)
+		    if (chi==gio)
 		        {
 		            // Example: a 7 of bastoni, a 6 of spade, an ace of coppe and no denari give 21
 		            // + 18 + 16 + 0 = 55.
@@ -1126,8 +1126,8 @@ namespace Scopa
             LoadAndPlayClip("fine partita");
 		    mostraCarterimasteRimosse();		// toglie dalla grafica le carte rimaste che non sono state catturate
 		    ContaMazzetto();				//conta il punteggio di scope, settebello, carte a lungo e carte oro
-		    calcolaPrimiera(1);
-		    calcolaPrimiera(2);
+		    calcolaPrimiera(gio);
+		    calcolaPrimiera(pc);
 		    if (primieraGio>primieraPC)
 		        {
 		            puntiGio++;
@@ -1196,7 +1196,7 @@ namespace Scopa
 
 		/// <summary>
 		/// At the end of a hand, the cards still on the table go to whoever made the last capture.
-		/// ultima_presa is 1 for the player and 2 for the PC.
+		/// ultima_presa is gio for the player and pc for the PC.
 		/// </summary>
 		private void carteRimaste()
 		{
@@ -1218,7 +1218,7 @@ namespace Scopa
 		    {
 		        // ultima_presa is reset to 0 at the start of each hand. If nobody captured, the
 		        // remaining cards fall to the PC branch.
-		        if (ultima_presa == 1)
+		        if (ultima_presa == gio)
                 {
                     Console.WriteLine("Ultime carte prese dal giocatore");
                     LoadAndPlayClip("Ultime carte prese dal giocatore");
@@ -1237,7 +1237,7 @@ namespace Scopa
                         {
                             LoadAndPlayClip(carteTavolo[ii].getNomeCarta());
 
-                            if (ultima_presa == 1)
+                            if (ultima_presa == gio)
                             {
                                 mazzettoGio[indicemzGio] = carteTavolo[ii];
 
@@ -1245,7 +1245,7 @@ namespace Scopa
                                 // Whoever collects it is recorded for scoring.
                                 if (carteTavolo[ii].getValore() == 37)
                                 {
-                                    chisettebello = 1;
+                                    chisettebello = gio;
                                     LoadAndPlayClip("settebello");
                                 }
                                 mazzettoGio[indicemzGio].setMazzetto(true);
@@ -1256,7 +1256,7 @@ namespace Scopa
                             {
                                 if (carteTavolo[ii].getValore() == 37)
                                 {
-                                    chisettebello = 2; //pc
+                                    chisettebello = pc;
                                     LoadAndPlayClip("settebello");
                                 }
                                 mazzettoPC[indicemzPC] = carteTavolo[ii];
@@ -1883,7 +1883,7 @@ namespace Scopa
 			    {
 			        if (manoGio[indiceGio].getValore() == 37)
 			        {
-			            chisettebello = 1;
+			            chisettebello = gio;
 			            Console.WriteLine("settebello preso dal giocatore");
 			            LoadAndPlayClip("Tu prendi il settebello");
 			        }
@@ -1903,7 +1903,7 @@ namespace Scopa
 			            if (silentCB.Checked) System.Threading.Thread.Sleep(2000); else LoadAndPlayClip(carteTavolo[presaScelta[j]].getNomeCarta());
 			            if (carteTavolo[presaScelta[j]].getValore() == 37)
 			            {
-			                chisettebello = 1;
+			                chisettebello = gio;
 			                Console.WriteLine("settebello preso dal giocatore");
 			                LoadAndPlayClip("settebello");
 			            }
@@ -1913,7 +1913,7 @@ namespace Scopa
 			        mazzettoGio[indicemzGio] = manoGio[indiceGio];		// porta la carta del giocatore assieme al mazzetto
 			        mazzettoGio[indicemzGio].setMazzetto(true);
 			        indicemzGio++;
-			        ultima_presa = 1;
+			        ultima_presa = gio;
 			    }
 		        cpb = getPB("gioPb", indiceGio+1);	// tavolino
 		        try
@@ -1936,16 +1936,16 @@ namespace Scopa
                 compattaTavolo(false, false);
                 Application.DoEvents();
                 // carteInMano counts the player's cards played in this deal. When the PC leads
-                // (diritto 2), the player's third card ends the deal, so the next step is either a
+                // (diritto pc), the player's third card ends the deal, so the next step is either a
                 // new deal or, once the deck is used up, scoring.
-                if ((carteInMano == 3) && (diritto == 2) && (ncarte < MAXMAZZO))
+                if ((carteInMano == 3) && (diritto == pc) && (ncarte < MAXMAZZO))
 				        {
 				            System.Threading.Thread.Sleep(2000);
 				            state=State.DISTRIBUISCI;
 				        input=Input.GIOCA;
 				        }
 		        else
-		            if ((ncarte == MAXMAZZO) && (diritto == 2) && (carteInMano == 3))
+		            if ((ncarte == MAXMAZZO) && (diritto == pc) && (carteInMano == 3))
 				        {
 				            state=State.CONTEGGIO;
 				            input=Input.CONTA;
@@ -1953,7 +1953,7 @@ namespace Scopa
 
 		        else
 
-		            if ((carteInMano <= 3) && (diritto == 1) || (carteInMano < 3) && (diritto == 2))
+		            if ((carteInMano <= 3) && (diritto == gio) || (carteInMano < 3) && (diritto == pc))
 				        {
 					        state=State.GIOCAPC;
 					        input=Input.GIOCA;
@@ -1966,7 +1966,7 @@ namespace Scopa
 		        {
 		            if (manoPC[indicePC].getValore() == 37)
 		            {
-		                chisettebello = 2;
+		                chisettebello = pc;
 		                Console.WriteLine("settebello preso dal PC");
 		                LoadAndPlayClip("PC prende settebello");
 		            }
@@ -1978,7 +1978,7 @@ namespace Scopa
 		                mazzettoPC[indicemzPC] = carteTavolo[presaScelta[j]];
 		                if (carteTavolo[presaScelta[j]].getValore() == 37)      // setta il settebello
 		                {
-		                    chisettebello = 2;
+		                    chisettebello = pc;
 		                    Console.WriteLine("settebello preso dal PC");
 		                    LoadAndPlayClip("PC prende settebello");
 		                }
@@ -1989,7 +1989,7 @@ namespace Scopa
 		                LoadAndPlayClip(a);
 		                if (carteTavolo[presaScelta[j]].getValore() == 37)
 		                {
-		                    chisettebello = 2;
+		                    chisettebello = pc;
 		                    Console.WriteLine("settebello preso dal PC");
 		                    LoadAndPlayClip("settebello");
 		                }
@@ -1998,7 +1998,7 @@ namespace Scopa
 		            mazzettoPC[indicemzPC] = manoPC[indicePC];			// mette anche la carta giocata nel mazzetto
 		            mazzettoPC[indicemzPC].setMazzetto(true);
 		            indicemzPC++;
-		            ultima_presa = 2;
+		            ultima_presa = pc;
 		        }
 		        cpb = getPB("pcPb", indicePC+1);
 		        try
@@ -2021,14 +2021,14 @@ namespace Scopa
 
                 // The mirror rule for the PC: when the player leads, the PC's reply to the
                 // player's third card ends the deal.
-                if ((carteInMano == 3) && (diritto == 1) && (ncarte < MAXMAZZO))
+                if ((carteInMano == 3) && (diritto == gio) && (ncarte < MAXMAZZO))
 				    {
 				        System.Threading.Thread.Sleep(2000);
 				        state=State.DISTRIBUISCI;
 				        input=Input.GIOCA;
 				    }
                 else
-		            if ((ncarte == MAXMAZZO) && (diritto == 1) && (carteInMano==3))
+		            if ((ncarte == MAXMAZZO) && (diritto == gio) && (carteInMano==3))
 				    {
 				        state=State.CONTEGGIO;
 				        input=Input.CONTA;
