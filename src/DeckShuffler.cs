@@ -47,18 +47,13 @@ namespace Scopa
                         MAXC = k / 2;
                     else
                         MAXC = k + 3;
-                    {
-                        swap(M_casuale, MAXS, MAXC);
-                    }
+                    swap(M_casuale, MAXS, MAXC);
                 }
             }
             m.Clear();
             for (i = 0; i < 40; i++)
             {
-                int v = M_casuale[i];
-                CartaScopa c = new CartaScopa(v);
-                m.Add(c);
-                m[i] = c;
+                m.Add(new CartaScopa(M_casuale[i]));
             }
             
         }

@@ -292,7 +292,6 @@ namespace Scopa
 		/// </summary>
 		private void start()
 		{
-		    var a = String.Empty;
 
 		    Console.WriteLine("Gioco della Scopa (C) single player");
 		    Console.WriteLine("Control-H per Help");
@@ -663,7 +662,6 @@ namespace Scopa
                 manoPC[indicePC].setManoG(true);            // fa sparire la carta dalla mano del pc
                 cartaScelta = manoPC[indicePC];
                 var a = manoPC[indicePC].getNomeCarta();
-                var b = manoPC[indicePC].getNomeCarta();
                 Console.WriteLine("Il pc gioca " + a);
                 Console.WriteLine("E il PC lascia la carta a terra");
                 mostraCartaGiocataPC();
@@ -689,7 +687,6 @@ namespace Scopa
                 manoPC[indicePC].setManoG(true);            // fa sparire la carta dalla mano del pc
                 cartaScelta = manoPC[indicePC];
                 string a = manoPC[indicePC].getNomeCarta();
-                string b = manoPC[indicePC].getNomeCarta();
                 Console.WriteLine("Il pc gioca " + a);
                 mostraCartaGiocataPC();
                 LoadAndPlayClip("PC gioca " + a);
@@ -1523,8 +1520,6 @@ namespace Scopa
 
         private void tablePb_Click(object sender, EventArgs e)
         {
-            var naming = ((PictureBox)sender).Name;
-            naming = naming.Substring(naming.Length - 2);
         }
 
         /// <summary>
@@ -1588,7 +1583,7 @@ namespace Scopa
                     {
 				        // Picture boxes are numbered from 1 while carteTavolo is indexed from 0,
 				        // so slot j is shown in tablePb(j+1).
-				        pb.Image = pb.Image = (Bitmap)Resources.ResourceManager.GetObject(carteTavolo[j].getNomeImg());
+				        pb.Image = (Bitmap)Resources.ResourceManager.GetObject(carteTavolo[j].getNomeImg());
                     }
                     catch {}
 
@@ -1681,7 +1676,7 @@ namespace Scopa
         }
 		private void mostraPresa(int[] myPresa)
 		{
-		    var cpb=new PictureBox();
+		    PictureBox cpb;
 
             for (int j=0;j<myPresa.Length;j++)
 		    {
@@ -1698,7 +1693,7 @@ namespace Scopa
 
 		private void nascondiPresa()
 		{
-		    var cpb=new PictureBox();
+		    PictureBox cpb;
 
             for (int j=0;j<13;j++)
 		    {
@@ -1772,7 +1767,7 @@ namespace Scopa
 
 		private void mostraCarterimasteRimosse()
 		{
-		    var cpb=new PictureBox();
+		    PictureBox cpb;
 		    for (int j=0;j<13;j++)
 		    {
 		        cpb=getPB("tablePb",j+1);
@@ -1851,8 +1846,7 @@ namespace Scopa
 		                      var ao = outTotScores[i];
 			                  outTotScores[i]=outTotScores[j];
 			                  outTotScores[j]=ao;
-		                      var ap=new int[outputTotScores.Count()];
-		                      ap = outputTotScores[i];
+		                      var ap = outputTotScores[i];
 		                      outputTotScores[i]=outputTotScores[j];
 		                      outputTotScores[j]=ap;		                
 		            }
@@ -1872,7 +1866,7 @@ namespace Scopa
 		private void gestisciGiocata(int[] presaScelta, bool isPlayer)
 		{
 
-		    var cpb=new PictureBox();
+		    PictureBox cpb;
 		    if (presaScelta != null)
 		    {
 			    mostraPresa(presaScelta);
@@ -2062,8 +2056,7 @@ namespace Scopa
 
 		private List<int[]> Comb(int elements, int groups)
 		{
-		    List<int[]> output = PermComb.Combinations(elements, groups);
-		    return output;
+		    return PermComb.Combinations(elements, groups);
 		}
 
 		/// <summary>
@@ -2228,7 +2221,7 @@ namespace Scopa
             int keyindex = (int)keyData;
 
 
-            if (((int)keyData >= (int)(Keys.NumPad1)) && ((int)keyData <= (int)(Keys.NumPad9)))
+            if ((keyData >= Keys.NumPad1) && (keyData <= Keys.NumPad9))
             {
                 keyindex -= 48;
             }
@@ -2329,7 +2322,7 @@ namespace Scopa
         private void visualVersion()
         {
             versionForm myVersion = new versionForm();
-            DialogResult versionResponse= myVersion.ShowDialog();
+            myVersion.ShowDialog();
         }
 
         private void myHelp()
@@ -2365,7 +2358,7 @@ namespace Scopa
         private void visualHelp()
         {
 			messageForm myHelp = new messageForm(1);
-            DialogResult helpResponse = myHelp.ShowDialog();
+            myHelp.ShowDialog();
 		 }
 
 
