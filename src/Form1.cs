@@ -885,12 +885,11 @@ namespace Scopa
 		        {
 		            c[e] = new CartaScopa(0);
 		        }
-		    // One weight array per suit: g for bastoni, i for spade, j for coppe, k for denari. A
-		    // zero means that rank is absent from the pile.
-		    int[] g = new int[10];
-		    int[] i = new int[10];
-		    int[] j = new int[10];
-		    int[] k = new int[10];
+		    // One weight array per suit. A zero means that rank is absent from the pile.
+		    int[] pesiBastoni = new int[10];
+		    int[] pesiSpade = new int[10];
+		    int[] pesiCoppe = new int[10];
+		    int[] pesiDenari = new int[10];
 		    if (chi==gio)
 		        {
 		            for (int e=0;e<MAXMAZZO;e++)
@@ -907,10 +906,10 @@ namespace Scopa
 		        }
 		    for (int e=0;e<10;e++) 
 		        {
-		            g[e]=0;
-		            i[e]=0;
-		            j[e]=0;
-		            k[e]=0;
+		            pesiBastoni[e]=0;
+		            pesiSpade[e]=0;
+		            pesiCoppe[e]=0;
+		            pesiDenari[e]=0;
 		        }
 		    for (int e=0;e<MAXMAZZO;e++)
 		        {
@@ -919,43 +918,43 @@ namespace Scopa
 		                {
 		                    if (c[e].getPunto() == 7)
 		                        {
-		                            g[0] = 21;
+		                            pesiBastoni[0] = 21;
 		                        }
 		                    if (c[e].getPunto() == 6)
 		                        {
-		                            g[1] = 18;
+		                            pesiBastoni[1] = 18;
 		                        }
 		                    if (c[e].getPunto() == 1)
 		                        {
-		                            g[2] = 16;
+		                            pesiBastoni[2] = 16;
 		                        }
 		                    if (c[e].getPunto() == 5)
 		                        {
-		                            g[3] = 15;
+		                            pesiBastoni[3] = 15;
 		                        }
 		                    if (c[e].getPunto() == 4)
 		                        {
-		                            g[4] = 14;
+		                            pesiBastoni[4] = 14;
 		                        }
 		                    if (c[e].getPunto() == 3)
 		                        {
-		                            g[5] = 13;
+		                            pesiBastoni[5] = 13;
 		                        }
 		                    if (c[e].getPunto() == 2)
 		                        {
-		                            g[6] = 12;
+		                            pesiBastoni[6] = 12;
 		                        }
 		                    if (c[e].getPunto() == 8)
 		                        {
-		                            g[7] = 10;
+		                            pesiBastoni[7] = 10;
 		                        }
 		                    if (c[e].getPunto() == 9)
 		                        {
-		                            g[8] = 10;
+		                            pesiBastoni[8] = 10;
 		                        }
 		                    if (c[e].getPunto() == 10)
 		                        {
-		                            g[9] = 10;
+		                            pesiBastoni[9] = 10;
 		                        }
 
 		            }
@@ -964,147 +963,147 @@ namespace Scopa
 		                {
 		                    if (c[e].getPunto() == 7)
 		                        {
-		                            i[0] = 21;
+		                            pesiSpade[0] = 21;
 		                        }
 		                    if (c[e].getPunto() == 6)
 		                        {
-		                            i[1] = 18;
+		                            pesiSpade[1] = 18;
 		                        }
 		                    if (c[e].getPunto() == 1)
 		                        {
-		                            i[2] = 16;
+		                            pesiSpade[2] = 16;
 		                        }
 		                    if (c[e].getPunto() == 5)
 		                        {
-		                            i[3] = 15;
+		                            pesiSpade[3] = 15;
 		                        }
 		                    if (c[e].getPunto() == 4)
 		                        {
-		                            i[4] = 14;
+		                            pesiSpade[4] = 14;
 		                        }
 		                    if (c[e].getPunto() == 3)
 		                        {
-		                            i[5] = 13;
+		                            pesiSpade[5] = 13;
 		                        }
 		                    if (c[e].getPunto() == 2)
 		                        {
-		                            i[6] = 12;
+		                            pesiSpade[6] = 12;
 		                        }
 		                    if (c[e].getPunto() == 8)
 		                        {
-		                            i[7] = 10;
+		                            pesiSpade[7] = 10;
 		                        }
 		                    if (c[e].getPunto() == 9)
 		                        {
-		                            i[8] = 10;
+		                            pesiSpade[8] = 10;
 		                        }
 		                    if (c[e].getPunto() == 10)
 		                        {
-		                            i[9] = 10;
+		                            pesiSpade[9] = 10;
 		                        }
 		            }
 		            if ((c[e].getMazzetto() && c[e].getSeme() == Seme.coppe))
 		                {
 		                    if (c[e].getPunto() == 7)
 		                        {
-		                            j[0] = 21;
+		                            pesiCoppe[0] = 21;
 		                        }
 		                    if (c[e].getPunto() == 6)
 		                        {
-		                            j[1] = 18;
+		                            pesiCoppe[1] = 18;
 		                        }
 		                    if (c[e].getPunto() == 1)
 		                        {
-		                            j[2] = 16;
+		                            pesiCoppe[2] = 16;
 		                        }
 		                    if (c[e].getPunto() == 5)
 		                        {
-		                            j[3] = 15;
+		                            pesiCoppe[3] = 15;
 		                        }
 		                    if (c[e].getPunto() == 4)
 		                        {
-		                            j[4] = 14;
+		                            pesiCoppe[4] = 14;
 		                        }
 		                    if (c[e].getPunto() == 3)
 		                        {
-		                            j[5] = 13;
+		                            pesiCoppe[5] = 13;
 		                        }
 		                    if (c[e].getPunto() == 2)
 		                        {
-		                            j[6] = 12;
+		                            pesiCoppe[6] = 12;
 		                        }
 		                    if (c[e].getPunto() == 8)
 		                        {
-		                            j[7] = 10;
+		                            pesiCoppe[7] = 10;
 		                        }
 		                    if (c[e].getPunto() == 9)
 		                        {
-		                            j[8] = 10;
+		                            pesiCoppe[8] = 10;
 		                        }
 		                    if (c[e].getPunto() == 10)
 		                        {
-		                            j[9] = 10;
+		                            pesiCoppe[9] = 10;
 		                        }
 		            }
 		            if ((c[e].getMazzetto() && c[e].getSeme() == Seme.denari))
 		                {
 		                    if (c[e].getPunto() == 7)
 		                        {
-		                            k[0] = 21;
+		                            pesiDenari[0] = 21;
 		                        }
 		                    if (c[e].getPunto() == 6)
 		                        {
-		                            k[1] = 18;
+		                            pesiDenari[1] = 18;
 		                        }
 		                    if (c[e].getPunto() == 1)
 		                        {
-		                            k[2] = 16;
+		                            pesiDenari[2] = 16;
 		                        }
 		                    if (c[e].getPunto() == 5)
 		                        {
-		                            k[3] = 15;
+		                            pesiDenari[3] = 15;
 		                        }
 		                    if (c[e].getPunto() == 4)
 		                        {
-		                            k[4] = 14;
+		                            pesiDenari[4] = 14;
 		                        }
 		                    if (c[e].getPunto() == 3)
 		                        {
-		                            k[5] = 13;
+		                            pesiDenari[5] = 13;
 		                        }
 		                    if (c[e].getPunto() == 2)
 		                        {
-		                            k[6] = 12;
+		                            pesiDenari[6] = 12;
 		                        }
 		                    if (c[e].getPunto() == 8)
 		                        {
-		                            k[7] = 10;
+		                            pesiDenari[7] = 10;
 		                        }
 		                    if (c[e].getPunto() == 9)
 		                        {
-		                            k[8] = 10;
+		                            pesiDenari[8] = 10;
 		                        }
 		                    if (c[e].getPunto() == 10)
 		                        {
-		                            k[9] = 10;
+		                            pesiDenari[9] = 10;
 		                        }
 		            }
 		    }
 		    // Sorting each array descending puts the suit's best weight at index 0. A suit with no
 		    // captured cards contributes 0.
-		    Array.Sort(g, (int a, int b) => b.CompareTo(a));
-		    Array.Sort(i, (int a, int b) => b.CompareTo(a));
-		    Array.Sort(j, (int a, int b) => b.CompareTo(a));
-		    Array.Sort(k, (int a, int b) => b.CompareTo(a));
+		    Array.Sort(pesiBastoni, (int a, int b) => b.CompareTo(a));
+		    Array.Sort(pesiSpade, (int a, int b) => b.CompareTo(a));
+		    Array.Sort(pesiCoppe, (int a, int b) => b.CompareTo(a));
+		    Array.Sort(pesiDenari, (int a, int b) => b.CompareTo(a));
 		    if (chi==gio)
 		        {
 		            // Example: a 7 of bastoni, a 6 of spade, an ace of coppe and no denari give 21
 		            // + 18 + 16 + 0 = 55.
-		            primieraGio=g[0]+i[0]+j[0]+k[0];
+		            primieraGio=pesiBastoni[0]+pesiSpade[0]+pesiCoppe[0]+pesiDenari[0];
 		        }
 	        else
 		        {
-		            primieraPC=g[0]+i[0]+j[0]+k[0];
+		            primieraPC=pesiBastoni[0]+pesiSpade[0]+pesiCoppe[0]+pesiDenari[0];
 		        }
 		}
 
