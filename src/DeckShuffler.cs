@@ -20,8 +20,8 @@ namespace Scopa
         public static void mescolaMazzo(ref List<CartaScopa> m)
         {
             int[] M_casuale = new int[40];
-            int MAXS = 0;
-            int MAXC = 0;
+            int indiceCasuale = 0;
+            int indiceBersaglio = 0;
             int MAXOP = 0;
             int i, j, k;
 
@@ -38,16 +38,16 @@ namespace Scopa
             {
                 for (k = 0; k < 40; k++)
                 {
-                    MAXS = rnd.Next(0, 40);
+                    indiceCasuale = rnd.Next(0, 40);
 
-                    swap(M_casuale, MAXS, k);
-                    MAXS = rnd.Next(0, 40);
+                    swap(M_casuale, indiceCasuale, k);
+                    indiceCasuale = rnd.Next(0, 40);
                     // From k = 34, k + 3 exceeds 36, so the target becomes k / 2 (17 for k = 34).
                     if (k + 3 > 36)
-                        MAXC = k / 2;
+                        indiceBersaglio = k / 2;
                     else
-                        MAXC = k + 3;
-                    swap(M_casuale, MAXS, MAXC);
+                        indiceBersaglio = k + 3;
+                    swap(M_casuale, indiceCasuale, indiceBersaglio);
                 }
             }
             m.Clear();

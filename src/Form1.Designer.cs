@@ -58,7 +58,7 @@ namespace Scopa
             this.nuovoGiocoToolStripMenuItem = new System.Windows.Forms.ToolStripMenuItem();
             this.esciToolStripMenuItem = new System.Windows.Forms.ToolStripMenuItem();
             this.informazioniToolStripMenuItem = new System.Windows.Forms.ToolStripMenuItem();
-            this.aiiutoToolStripMenuItem = new System.Windows.Forms.ToolStripMenuItem();
+            this.aiutoToolStripMenuItem = new System.Windows.Forms.ToolStripMenuItem();
             this.versioneToolStripMenuItem = new System.Windows.Forms.ToolStripMenuItem();
             this.tablePanel.SuspendLayout();
             ((System.ComponentModel.ISupportInitialize)(this.gioPb03)).BeginInit();
@@ -472,18 +472,18 @@ namespace Scopa
             // informazioniToolStripMenuItem
             // 
             this.informazioniToolStripMenuItem.DropDownItems.AddRange(new System.Windows.Forms.ToolStripItem[] {
-            this.aiiutoToolStripMenuItem,
+            this.aiutoToolStripMenuItem,
             this.versioneToolStripMenuItem});
             this.informazioniToolStripMenuItem.Name = "informazioniToolStripMenuItem";
             this.informazioniToolStripMenuItem.Size = new System.Drawing.Size(86, 20);
             this.informazioniToolStripMenuItem.Text = "Informazioni";
             // 
-            // aiiutoToolStripMenuItem
+            // aiutoToolStripMenuItem
             // 
-            this.aiiutoToolStripMenuItem.Name = "aiiutoToolStripMenuItem";
-            this.aiiutoToolStripMenuItem.Size = new System.Drawing.Size(118, 22);
-            this.aiiutoToolStripMenuItem.Text = "Aiuto";
-            this.aiiutoToolStripMenuItem.Click += new System.EventHandler(this.aiutoToolStripMenuItem_Click);
+            this.aiutoToolStripMenuItem.Name = "aiutoToolStripMenuItem";
+            this.aiutoToolStripMenuItem.Size = new System.Drawing.Size(118, 22);
+            this.aiutoToolStripMenuItem.Text = "Aiuto";
+            this.aiutoToolStripMenuItem.Click += new System.EventHandler(this.aiutoToolStripMenuItem_Click);
             // 
             // versioneToolStripMenuItem
             // 
@@ -587,7 +587,7 @@ namespace Scopa
         private System.Windows.Forms.ToolStripMenuItem nuovoGiocoToolStripMenuItem;
         private System.Windows.Forms.ToolStripMenuItem esciToolStripMenuItem;
         private System.Windows.Forms.ToolStripMenuItem informazioniToolStripMenuItem;
-        private System.Windows.Forms.ToolStripMenuItem aiiutoToolStripMenuItem;
+        private System.Windows.Forms.ToolStripMenuItem aiutoToolStripMenuItem;
         private System.Windows.Forms.ToolStripMenuItem versioneToolStripMenuItem;
     }
 }

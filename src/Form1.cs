@@ -673,7 +673,7 @@ namespace Scopa
                 carteTavolo[carteSuTavolo].setTerra(true);
                 carteSuTavolo++;
                 var pb1 = getPB("tablePb", carteSuTavolo);
-                var pb2 = getPB("pcPb", indicePC + 1);
+                var pb2 = getPB("pCPb", indicePC + 1);
                 try
                 {
                     pb1.Image = pb2.Image;
@@ -1418,7 +1418,7 @@ namespace Scopa
         {
 			startTimer.Stop();
 			startTimer.Enabled = false;
-            string myTxt1 = "";
+            string nomeVoce = "";
             try
             {
                 foreach (InstalledVoice voice in synth.GetInstalledVoices())
@@ -1429,7 +1429,7 @@ namespace Scopa
 				    // Looks for an Italian voice, keeping the last one found.
 				    if(info.Culture.Name == "it-IT")
 				    {
-					    myTxt1 = info.Name;
+					    nomeVoce = info.Name;
 				    }
                 }
             }
@@ -1441,7 +1441,7 @@ namespace Scopa
             }
 			// Without an Italian voice the game is forced into silent mode, and the checkbox is
 			// disabled so it cannot be turned off.
-			if(myTxt1 == "")
+			if(nomeVoce == "")
 			{
 					playSound("italianSynthNeeded",6800);
 					silentCB.Checked = true;
@@ -1451,7 +1451,7 @@ namespace Scopa
             try
             {
                 // Failures in voice selection are ignored, so the game can still start.
-                synth.SelectVoice(myTxt1);
+                synth.SelectVoice(nomeVoce);
                 synth.SetOutputToDefaultAudioDevice();
             }
             catch { }
@@ -1470,10 +1470,10 @@ namespace Scopa
 				else
 				{
 					messageForm myIntro = new messageForm(0);
-					DialogResult introResposnse = myIntro.ShowDialog();
+					DialogResult introResponse = myIntro.ShowDialog();
 					// The intro dialog's answer is stored as the skip-intro setting. No means the
 					// intro is skipped next time.
-					if(introResposnse == DialogResult.No)
+					if(introResponse == DialogResult.No)
 					{
 						skipIntroCB.Checked = true;
 					}
@@ -1993,7 +1993,7 @@ namespace Scopa
 		            indicemzPC++;
 		            ultima_presa = pc;
 		        }
-		        cpb = getPB("pcPb", indicePC+1);
+		        cpb = getPB("pCPb", indicePC+1);
 		        try
 		        {
 		            cpb.Image = null;

@@ -105,7 +105,7 @@ namespace Scopa.Tests
 
                 bool casellaNascosta = false;
                 Gioco.AllaFinestra<messageForm>(f => casellaNascosta = !f.Controls.Find("doNotShowCB", true)[0].Visible);
-                g.Get<ToolStripMenuItem>("aiiutoToolStripMenuItem").PerformClick();
+                g.Get<ToolStripMenuItem>("aiutoToolStripMenuItem").PerformClick();
                 Assert.True(casellaNascosta);
 
                 g.Key(Keys.S | Ctrl);
