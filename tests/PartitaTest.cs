@@ -7,7 +7,7 @@ using Xunit;
 namespace Scopa.Tests
 {
     /// <summary>
-    /// The jobs of a match, each driven through Form1's own handlers from the player's first turn,
+    /// The parts of a match, each driven through Form1's own handlers from the player's first turn,
     /// with the table and the hands arranged where the shuffled deck would leave a case to chance.
     /// </summary>
     public class PartitaTest

@@ -6,7 +6,7 @@ using Xunit;
 namespace Scopa.Tests
 {
     /// <summary>
-    /// The rules that the jobs of a match rest on, through a Form1 that is not started.
+    /// The rules that a match rests on, through a Form1 that is not started.
     /// </summary>
     public class RegoleTest
     {

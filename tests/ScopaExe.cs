@@ -11,7 +11,7 @@ namespace Scopa.Tests
 {
     /// <summary>
     /// The built Scopa.exe, run under mono as a child process on this test's display, for the
-    /// jobs that end the process. Keys and clicks reach it through xdotool.
+    /// commands that end the process. Keys and clicks reach it through xdotool.
     /// </summary>
     internal sealed class ScopaExe : IDisposable
     {
