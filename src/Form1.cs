@@ -2417,6 +2417,7 @@ namespace Scopa
             Application.DoEvents();
 	        System.IO.Stream ss = ((System.IO.Stream) Resources.ResourceManager.GetObject(audioType));
             audio = new SoundPlayer(ss);
+            audio.Load();
             audio.Play();
             System.Threading.Thread.Sleep(duration);
             audio.Dispose();
